@@ -1,0 +1,28 @@
+namespace TimeLogger.Data.Database.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
+    public sealed partial class MeetingNullableCheckoutTime : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(MeetingNullableCheckoutTime));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201906281406050_MeetingNullableCheckoutTime"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}
