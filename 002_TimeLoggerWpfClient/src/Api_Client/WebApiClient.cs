@@ -6,7 +6,6 @@ using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using TimeLogger.Data.Entities.ViewModels;
 using static TimeLogger.Data.Entities.ViewModels.AccountAccess;
-using TimeLogger.Data.Entities.ViewModels.TaskModels;
 
 namespace TimeLogger.Wpf.Client.Api_Client
 {

@@ -16,6 +16,7 @@ using System.Windows.Input;
 using TimeLogger.Data;
 using TimeLogger.Data.Entities.Models;
 using TimeLogger.Data.Entities.ViewModels;
+using TimeLogger.Wpf.Client.Api_Client;
 using TimeLogger.Wpf.Client.Extensions;
 
 namespace TimeLogger.Wpf.Client.ViewModels
@@ -33,7 +34,7 @@ namespace TimeLogger.Wpf.Client.ViewModels
         /// in Load lets a second copy start.
         /// </summary>
         private static string appGuid = "c0a76b5a-12ab-45c5-b9d9-d693faa6e7b9";
-        public MainWindowViewModel(IDialogCoordinator instance, WebApiClient client, Logger logger)
+        public MainWindowViewModel(IDialogCoordinator instance, WebApiClient client, NLog.Logger logger)
         {
             _dialog = instance;
             _client = client;
@@ -123,7 +124,7 @@ namespace TimeLogger.Wpf.Client.ViewModels
         private string _weekTime;
         private string _todayTime;
         private string _monthTime;
-        private Logger _logger;
+        private NLog.Logger _logger;
 
         public ProjectViewModel SelectedProject
         {
@@ -227,7 +228,7 @@ namespace TimeLogger.Wpf.Client.ViewModels
                     // owns the name, so this copy stops.
                     if (new Mutex(false, $@"Global\{appGuid}").WaitOne(0, false) == false)
                     {
-                        var sample = new App();
+                        var sample = Application.Current;
                         await _dialog.ShowMessageAsync(this, "Error Logging", "Timelogger is already in running condition");
                         sample.Shutdown();
                         return;

@@ -5,6 +5,7 @@ using NLog;
 using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
+using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
@@ -14,6 +15,7 @@ using System.Windows.Threading;
 using TimeLogger.Data;
 using TimeLogger.Data.Entities.Models;
 using TimeLogger.Data.Entities.ViewModels;
+using TimeLogger.Wpf.Client.Api_Client;
 using TimeLogger.Wpf.Client.Extensions;
 
 namespace TimeLogger.Wpf.Client.ViewModels
@@ -24,7 +26,7 @@ namespace TimeLogger.Wpf.Client.ViewModels
 
         private WebApiClient _client;
         private bool _isWindowVisible;
-        private Logger _logger;
+        private NLog.Logger _logger;
         private readonly IDialogCoordinator _dialog;
         DispatcherTimer dispatcherTimer;
         DateTime StartTime;
@@ -77,7 +79,7 @@ namespace TimeLogger.Wpf.Client.ViewModels
 
 
         /// <summary>Initializes a new instance of the MeetingViewModel class.</summary>
-        public MeetingViewModel(IDialogCoordinator instance, WebApiClient client, Logger logger)
+        public MeetingViewModel(IDialogCoordinator instance, WebApiClient client, NLog.Logger logger)
         {
             _client = client;
             _dialog = instance;
@@ -188,7 +190,7 @@ namespace TimeLogger.Wpf.Client.ViewModels
                     // Only the copy sent to the server is in UTC. StartTime stays local because
                     // the timer subtracts it from DateTime.Now.
                     meeting.CheckInTime = meeting.CheckInTime.ToUniversalTime();
-                    var response = await _client.Get<Meeting, Meeting>("api/Meeting/MeetingPost", meeting);
+                    var response = await (await _client.Post("api/Meeting/MeetingPost", meeting)).Content.ReadAsAsync<Meeting>();
                     // An Id above zero means the server stored the meeting. Only then is it kept
                     // for check-out, which needs that Id.
                     if (response.Id > 0)

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace TimeLogger.Wpf.Client
+{
+    public partial class App : Application
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace TimeLogger.Wpf.Client
+{
+    public partial class CheckIn : Window
+    {
+        public CheckIn()
+        {
+            InitializeComponent();
+        }
+    }
+}
