@@ -4,5 +4,10 @@ namespace TimeLogger.Wpf.Client
 {
     public partial class App : Application
     {
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            base.OnStartup(e);
+            new LoginWindow().Show();
+        }
     }
 }
