@@ -7,7 +7,5 @@ namespace TimeLogger.Wpf.Client.Logger
     /// </summary>
     public class RawKeyEventArgs : EventArgs
     {
-        /// <summary>The virtual-key code of the key.</summary>
-        public int VKCode;
     }
 }
