@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System;
 using System.Diagnostics;
+using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using MahApps.Metro.Controls.Dialogs;
 using Newtonsoft.Json;
@@ -35,6 +37,26 @@ namespace TimeLogger.Tests
             Assert.InRange(changes[0].Seconds, 1.9, 6.9);
             Assert.True(changes[1].Visible);
             Assert.True(changes[1].Seconds >= 6.9);
+        }
+
+        [Fact]
+        public void LogsSummaryCountsTheSelectedProjectsLogsOfThisMonthOnly()
+        {
+            // The constructor shows a message box, which needs WPF; the summary needs only the logs.
+            var model = (MainWindowViewModel)RuntimeHelpers.GetUninitializedObject(typeof(MainWindowViewModel));
+            var today = DateTime.Now.ToUniversalTime().Date;
+            TimeLogger.Wpf.Client.Data.TotalLogs = new List<TimeLogViewModel>
+            {
+                new TimeLogViewModel { ProjectId = 1, LogDate = today, StartTime = today, StopTime = today.AddHours(1) },
+                new TimeLogViewModel { ProjectId = 1, LogDate = today.AddYears(-1), StartTime = today, StopTime = today.AddMinutes(30) },
+                new TimeLogViewModel { ProjectId = 2, LogDate = today, StartTime = today, StopTime = today.AddHours(2) }
+            };
+            model.SelectedProject = new ProjectViewModel { Id = 1 };
+            model.LoadLogsData();
+
+            Assert.Equal("Today: 01:00:00", model.TodayTime);
+            Assert.Equal("This Week: 01:00:00", model.WeekTime);
+            Assert.Equal("This Month: 01:00:00", model.MonthTime);
         }
 
         [Fact]

@@ -34,6 +34,11 @@ namespace TimeLogger.Wpf.Client.ViewModels
         /// in Load lets a second copy start.
         /// </summary>
         private static string appGuid = "c0a76b5a-12ab-45c5-b9d9-d693faa6e7b9";
+        /// <summary>
+        /// Holds the single-instance mutex until the process ends; a collected mutex would be
+        /// released and let a later copy start.
+        /// </summary>
+        private static Mutex instanceMutex;
         public MainWindowViewModel(IDialogCoordinator instance, WebApiClient client, NLog.Logger logger)
         {
             _dialog = instance;
@@ -226,7 +231,7 @@ namespace TimeLogger.Wpf.Client.ViewModels
                     // The Global\ prefix makes the mutex visible across all sessions on the
                     // machine. WaitOne(0) returns at once, and false means another process already
                     // owns the name, so this copy stops.
-                    if (new Mutex(false, $@"Global\{appGuid}").WaitOne(0, false) == false)
+                    if ((instanceMutex = new Mutex(false, $@"Global\{appGuid}")).WaitOne(0, false) == false)
                     {
                         var sample = Application.Current;
                         await _dialog.ShowMessageAsync(this, "Error Logging", "Timelogger is already in running condition");
@@ -327,7 +332,7 @@ namespace TimeLogger.Wpf.Client.ViewModels
                 var logs = Data.TotalLogs.Where(t => t.ProjectId == SelectedProject.Id);
                 // UTC is used because CheckIn stores LogDate as a UTC date.
                 var dt = DateTime.Now.ToUniversalTime();
-                var monthLogs = logs.Where(t => t.LogDate.Month == dt.Month);
+                var monthLogs = logs.Where(t => t.LogDate.Month == dt.Month && t.LogDate.Year == dt.Year);
                 MonthTime = monthLogs.Any() ? "This Month: " + monthLogs.Sum(t => (t.StopTime - t.StartTime)?.Ticks)?.TotalLogTime() : "";
 
                 var todayLogs = logs.Where(t => t.LogDate.Date == dt.Date);

@@ -230,10 +230,11 @@ namespace TimeLogger.Wpf.Client.ViewModels
                 meeting.CreatedOn = DateTime.Now;
                 meeting.IsActive = true;
                 meeting.CheckInTime = StartTime;
-                // The buttons swap and the timer starts only after the server call has finished.
+                // Check-in is turned off before the server call, so a second click while it is
+                // pending starts no second meeting. Check-out and the timer start only after it.
+                CheckInButton = false;
                 if (await MeetingCall(meeting))
                 {
-                    CheckInButton = false;
                     CheckOutButton = true;
                     //Create a new instance of the DispatcherTimer  
                     dispatcherTimer = new DispatcherTimer();
@@ -269,7 +270,7 @@ namespace TimeLogger.Wpf.Client.ViewModels
                 // Check-out is sent only when online and a timer exists from an earlier check-in.
                 if (Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("DCB00C01-570F-4A9B-8D69-199FDBA5723B"))) is INetworkListManager networkListManager && networkListManager.IsConnectedToInternet && dispatcherTimer != null)
                 {
-                    if (checkoutMeeting.Id > 0)
+                    if (checkoutMeeting?.Id > 0)
                     {
                         // Check-out time is sent in UTC, matching the check-in time.
                         checkoutMeeting.CheckOutTime = DateTime.Now.ToUniversalTime();
