@@ -1,5 +1,5 @@
-using System.Collections.Generic;
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
@@ -42,7 +42,7 @@ namespace TimeLogger.Tests
         [Fact]
         public void LogsSummaryCountsTheSelectedProjectsLogsOfThisMonthOnly()
         {
-            // The constructor shows a message box, which needs WPF; the summary needs only the logs.
+            // The constructor names MessageBox, which needs WPF; the summary needs only the logs.
             var model = (MainWindowViewModel)RuntimeHelpers.GetUninitializedObject(typeof(MainWindowViewModel));
             var today = DateTime.Now.ToUniversalTime().Date;
             TimeLogger.Wpf.Client.Data.TotalLogs = new List<TimeLogViewModel>
