@@ -84,16 +84,16 @@ namespace TimeLogger.Wpf.Client.Api_Client
         public async Task<(bool, TValue)> GetToken<TValue>(string Url, LoginViewModel loginVM)
         {
             // Resource-owner password grant, sent form-encoded rather than as JSON.
-            var paramters = new Dictionary<string, string>
-        {
-{ "grant_type", "password" },
-{ "username", loginVM.Email },
-{ "password", loginVM.Password }
-};
-            var content = new FormUrlEncodedContent(paramters);
+            var parameters = new Dictionary<string, string>
+            {
+                { "grant_type", "password" },
+                { "username", loginVM.Email },
+                { "password", loginVM.Password }
+            };
+            var content = new FormUrlEncodedContent(parameters);
             var response = await _client.PostAsync(Url, content);
             var status = response.IsSuccessStatusCode;
-var model = await response.Content.ReadAsAsync<TValue>();
+            var model = await response.Content.ReadAsAsync<TValue>();
             return (status, model);
         }
         #endregion

@@ -39,9 +39,9 @@ namespace TimeLogger.Wpf.Client.ViewModels
         /// released and let a later copy start.
         /// </summary>
         private static Mutex instanceMutex;
-        public MainWindowViewModel(IDialogCoordinator instance, WebApiClient client, NLog.Logger logger)
+        public MainWindowViewModel(IDialogCoordinator dialog, WebApiClient client, NLog.Logger logger)
         {
-            _dialog = instance;
+            _dialog = dialog;
             _client = client;
             _logger = logger;
             // The sleep flag is cleared after the message so the notice appears only once.
@@ -178,9 +178,9 @@ namespace TimeLogger.Wpf.Client.ViewModels
         private void MeetingForm()
         {
             IsWindowVisible = false;
-            Window checkin = new MeetingCall();
-            checkin.Closed += (o, args) => { IsWindowVisible = true; };
-            checkin.Show();
+            Window meeting = new MeetingCall();
+            meeting.Closed += (o, args) => { IsWindowVisible = true; };
+            meeting.Show();
         }
 
         private async Task Closing()
@@ -233,17 +233,16 @@ namespace TimeLogger.Wpf.Client.ViewModels
                     // owns the name, so this copy stops.
                     if ((instanceMutex = new Mutex(false, $@"Global\{appGuid}")).WaitOne(0, false) == false)
                     {
-                        var sample = Application.Current;
                         await _dialog.ShowMessageAsync(this, "Error Logging", "Timelogger is already in running condition");
-                        sample.Shutdown();
+                        Application.Current.Shutdown();
                         return;
                     }
                     #endregion Single time duplicate project log
                     IsProgressVisible = true;
-                    var _networkListManager = new NETWORKLIST.NetworkListManager();
+                    var networkListManager = new NETWORKLIST.NetworkListManager();
                     var userfile = Path.Combine(Data.BaseUrl, "User", "UserInfo.txt");
                     var projectFile = Path.Combine(Data.BaseUrl, "User", "Projects.txt");
-                    if (_networkListManager.IsConnectedToInternet)
+                    if (networkListManager.IsConnectedToInternet)
                     {
                         Projects = await _client.LoadProjects(AccountAccess.UserInfo.Id, "Freelancer", "");
                         Projects.ForEach(p =>
@@ -366,13 +365,12 @@ namespace TimeLogger.Wpf.Client.ViewModels
             try
             {
                 IsProgressVisible = true;
-                var _networkListManager = new NETWORKLIST.NetworkListManager();
-                if (_networkListManager.IsConnectedToInternet)
+                var networkListManager = new NETWORKLIST.NetworkListManager();
+                if (networkListManager.IsConnectedToInternet)
                 {
                     if (!Data.IsActiveProject)
                     {
-                        var date = DateTime.Now;
-                        var utcDate = date.ToUniversalTime();
+                        var utcDate = DateTime.Now.ToUniversalTime();
                         var timeLog = new TimeLogViewModel
                         {
                             StartTime = utcDate,
@@ -383,7 +381,7 @@ namespace TimeLogger.Wpf.Client.ViewModels
                             Description = ""
                         };
                         //Start timer if no projects were running in the logs.
-                        if (_networkListManager.IsConnectedToInternet)
+                        if (networkListManager.IsConnectedToInternet)
                         {
                             // Stored logs are uploaded before a new log is posted, so the new log
                             // is not started while an earlier one is still pending.
@@ -430,7 +428,7 @@ namespace TimeLogger.Wpf.Client.ViewModels
                         checkin.Show();
                     }
                 }
-                else if (!_networkListManager.IsConnectedToInternet)
+                else if (!networkListManager.IsConnectedToInternet)
                 {
                     await _dialog.ShowMessageAsync(this, "Error", "No internet connection found. Please connect to internet and try again");
                 }

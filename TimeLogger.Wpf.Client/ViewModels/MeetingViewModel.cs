@@ -79,10 +79,10 @@ namespace TimeLogger.Wpf.Client.ViewModels
 
 
         /// <summary>Initializes a new instance of the MeetingViewModel class.</summary>
-        public MeetingViewModel(IDialogCoordinator instance, WebApiClient client, NLog.Logger logger)
+        public MeetingViewModel(IDialogCoordinator dialog, WebApiClient client, NLog.Logger logger)
         {
             _client = client;
-            _dialog = instance;
+            _dialog = dialog;
             _logger = logger;
             // Fields are set directly, so no PropertyChanged is raised during construction. The
             // form starts with check-in enabled and check-out disabled.
@@ -200,7 +200,7 @@ namespace TimeLogger.Wpf.Client.ViewModels
                     }
                     else
                     {
-                        _logger.Error($"Meeting could not be created at this time.");
+                        _logger.Error("Meeting could not be created at this time.");
                     }
                 }
             }
@@ -253,9 +253,9 @@ namespace TimeLogger.Wpf.Client.ViewModels
                 }
             }
         }
-        void MeetingClosed(MetroWindow x)
+        void MeetingClosed(MetroWindow window)
         {
-            x?.Close();
+            window?.Close();
         }
         Meeting checkoutMeeting;
 
@@ -288,7 +288,7 @@ namespace TimeLogger.Wpf.Client.ViewModels
                     }
                     else
                     {
-                        _logger.Error($"Error checkout meeting.");
+                        _logger.Error("Error checkout meeting.");
                     }
                 }
             }
@@ -313,11 +313,9 @@ namespace TimeLogger.Wpf.Client.ViewModels
         /// <param name="e"></param>
         private void MeetingTimerTick(object sender, EventArgs e)
         {
-            // Holds ticks (100 ns units), not seconds. For example, 90 seconds since check-in
-            // gives 900,000,000. Because it is recomputed from StartTime on every tick, late or
-            // missed ticks do not add drift.
-            var seconds = (DateTime.Now - StartTime).Ticks;
-            MeetingSessionTime = "This Meeting: " + seconds.TotalLogTime();
+            // Recomputed from StartTime on every tick, so late or missed ticks do not add drift.
+            var ticks = (DateTime.Now - StartTime).Ticks;
+            MeetingSessionTime = "This Meeting: " + ticks.TotalLogTime();
         }
     }
 }
