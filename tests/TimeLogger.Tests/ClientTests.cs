@@ -68,7 +68,7 @@ namespace TimeLogger.Tests
             Assert.DoesNotContain("Site", stored);
             Assert.Equal(json, stored.Decrypt());
 
-            var ticks = ((25 * 60 + 30) * 60 + 5) * 10_000_000L;
+            var ticks = ((25 * 60 + 30) * 60 + 5) * TimeSpan.TicksPerSecond;
             Assert.Equal("25:30:05", ticks.TotalLogTime());
         }
     }
